@@ -1,0 +1,14 @@
+using TALDAREN.Plugin.MesSuite.Abstractions.Models;
+
+namespace TALDAREN.Plugin.BarcodeManagement.Abstractions.Models;
+
+/// <summary>
+/// 条码生成列表查询条件
+/// </summary>
+public class GetBarcodeGenerationsRequest : PagedAndSortedResultRequest
+{
+    /// <summary>
+    /// 筛选值
+    /// </summary>
+    public string Filter { set; get; } = string.Empty;
+}

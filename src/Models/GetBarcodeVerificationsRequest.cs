@@ -1,0 +1,14 @@
+using TALDAREN.Plugin.MesSuite.Abstractions.Models;
+
+namespace TALDAREN.Plugin.BarcodeManagement.Abstractions.Models;
+
+/// <summary>
+/// 条码校验列表查询条件
+/// </summary>
+public class GetBarcodeVerificationsRequest : PagedAndSortedResultRequest
+{
+    /// <summary>
+    /// 筛选值
+    /// </summary>
+    public string Filter { set; get; } = string.Empty;
+}

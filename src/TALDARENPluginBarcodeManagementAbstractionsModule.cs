@@ -1,0 +1,8 @@
+namespace TALDAREN.Plugin.BarcodeManagement.Abstractions;
+
+/// <summary>
+/// Module marker type with no members of its own.
+/// </summary>
+public class TALDARENPluginBarcodeManagementAbstractionsModule
+{
+}
