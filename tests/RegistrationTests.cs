@@ -19,4 +19,22 @@ public class RegistrationTests
         Assert.Equal(0.5, options.AllocationThreshold);
         Assert.Equal(100, options.PreAllocation);
     }
+
+    [Fact]
+    public void Keeps_the_hosts_processor_and_applies_only_what_the_callback_sets()
+    {
+        var services = new ServiceCollection()
+            .AddSingleton<IGenerationProcessor, HostGenerationProcessor>()
+            .TryAddBarcodeManagement(options => options.PreAllocation = 7)
+            .BuildServiceProvider();
+
+        Assert.IsType<HostGenerationProcessor>(services.GetRequiredService<IGenerationProcessor>());
+        var options = services.GetRequiredService<IOptions<TALDARENPluginBarcodeManagementOptions>>().Value;
+        Assert.Equal(7, options.PreAllocation);
+        Assert.Equal(0, options.AllocationThreshold);
+    }
+
+    private class HostGenerationProcessor : DefaultGenerationProcessor
+    {
+    }
 }
