@@ -28,14 +28,16 @@ foreach (var incrementType in new[] { IncrementType.Week, IncrementType.Month })
     Console.WriteLine($"{incrementType} index key: {await generation.GenerateDateIndexKeyAsync((int)incrementType, barcodeGenerationId, "Serial", date, null)}");
 }
 var now = new DateTimeOffset(date.ToDateTime(TimeOnly.MinValue), TimeSpan.Zero);
+var formats = new Dictionary<TimeFormatType, string?>();
 foreach (var timeFormatType in Enum.GetValues<TimeFormatType>())
 {
-    Console.WriteLine($"{timeFormatType}: {await generation.GenerateTimeFormatAsync((int)timeFormatType, now)}");
+    formats[timeFormatType] = await generation.GenerateTimeFormatAsync((int)timeFormatType, now);
+    Console.WriteLine($"{timeFormatType}: {formats[timeFormatType]}");
 }
 
 // A small chain: a prefix stored under a ProcessorKey, the week of year, the custom-segment template, a serial.
 var prefix = new TextSegment("SN") { ProcessorKey = "Prefix" };
-var week = new TextSegment((await generation.GenerateTimeFormatAsync((int)TimeFormatType.WeekOfYear, now))!.Replace("/", ""));
+var week = new TextSegment(formats[TimeFormatType.WeekOfYear]!.Replace("/", ""));
 var custom = new MyGenerationProcessor(new BarcodeGenerationDetailModel { BarcodeGenerationId = barcodeGenerationId });
 var serial = new TextSegment("0001");
 prefix.SetNext(week);
