@@ -18,9 +18,10 @@ public class DefaultGenerationProcessor : IGenerationProcessor
         {
             var group = "Week";
             var week = GetWeekOfYear(date);
-            // Near the start or end of a year the week number can belong to the neighbouring year
-            // while the year part stays that of the date.
-            return Task.FromResult<string?>($"{barcodeGenerationId}{group}{segmentName}{date:yyyy}{week:D2}");
+            // The first days of January that fall in the last week of the previous year, and the
+            // last days of December that fall in week 1 of the next, take the year of their week.
+            var year = date.Month == 1 && week > 50 ? date.Year - 1 : date.Month == 12 && week == 1 ? date.Year + 1 : date.Year;
+            return Task.FromResult<string?>($"{barcodeGenerationId}{group}{segmentName}{year:D4}{week:D2}");
         }
         else if (incrementType == (int)IncrementType.Month)
         {
@@ -38,8 +39,9 @@ public class DefaultGenerationProcessor : IGenerationProcessor
         if (timeFormatType == (int)TimeFormatType.WeekOfYear)
         {
             var week = GetWeekOfYear(now);
-            // Two-digit year and week, for example "24/05".
-            return Task.FromResult<string?>($"{now:yy}/{week:D2}");
+            // Two-digit year of the week and week, for example "24/05".
+            var year = now.Month == 1 && week > 50 ? now.Year - 1 : now.Month == 12 && week == 1 ? now.Year + 1 : now.Year;
+            return Task.FromResult<string?>($"{year % 100:D2}/{week:D2}");
         }
         else if (timeFormatType == (int)TimeFormatType.LastNumberOfYear)
         { 
@@ -57,16 +59,14 @@ public class DefaultGenerationProcessor : IGenerationProcessor
 
     protected virtual int GetWeekOfYear(DateOnly date)
     {
-        GregorianCalendar calendar = new(GregorianCalendarTypes.Localized);
         // Weeks begin on Monday and week 1 is the first week with at least four days in the new
         // year.
-        return calendar.GetWeekOfYear(date.ToDateTime(TimeOnly.MinValue), CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
+        return ISOWeek.GetWeekOfYear(date.ToDateTime(TimeOnly.MinValue));
     }
     protected virtual int GetWeekOfYear(DateTimeOffset date)
     {
-        GregorianCalendar calendar = new(GregorianCalendarTypes.Localized);
         // Uses the clock time of the offset as stored, with no conversion to another zone.
-        return calendar.GetWeekOfYear(date.DateTime, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
+        return ISOWeek.GetWeekOfYear(date.DateTime);
     }
 
     /// <summary>
