@@ -18,7 +18,7 @@ public abstract class AnalysisProcessor<TRule> : Processor<(bool Status, string 
     private readonly string _barcode;
     private readonly bool _refer;
 
-    private readonly IEnumerable<BarcodeAnalysisDetailModel> _refereneces;
+    private readonly IEnumerable<BarcodeAnalysisDetailModel> _references;
 
     protected abstract Task<(bool Status, string Msg, List<(string SegmentName, string SegmentContent, int Digit)> Details)> ProcessAsync(TRule rule, string barcode, bool refer, IEnumerable<BarcodeAnalysisDetailModel> references);
 
@@ -27,10 +27,10 @@ public abstract class AnalysisProcessor<TRule> : Processor<(bool Status, string 
         _rule = rule;
         _barcode = barcode;
         _refer = refer;
-        _refereneces = references;
+        _references = references;
     }
 
-    protected override Task<(bool Status, string Msg, List<(string SegmentName, string SegmentContent, int Digit)> Details)> ExecuteProcessAsync() => ProcessAsync(_rule, _barcode, _refer, _refereneces);
+    protected override Task<(bool Status, string Msg, List<(string SegmentName, string SegmentContent, int Digit)> Details)> ExecuteProcessAsync() => ProcessAsync(_rule, _barcode, _refer, _references);
 
     /// <summary>
     /// The chain stops at the first segment whose Status is false.
