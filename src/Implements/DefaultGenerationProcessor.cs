@@ -52,7 +52,7 @@ public class DefaultGenerationProcessor : IGenerationProcessor
         {
 
             // Month mapped to a letter: January gives "A", December gives "L".
-            return Task.FromResult<string?>($"{(char)((int)'A' + now.Month-1)}");
+            return Task.FromResult<string?>($"{(char)('A' + now.Month-1)}");
         }
         return Task.FromResult<string?>(null);
     }
