@@ -72,7 +72,7 @@ public class DefaultGenerationProcessor : IGenerationProcessor
     /// <summary>
     /// Default builds no processor; a derived class supplies one.
     /// </summary>
-    public virtual TALDAREN.Plugin.BarcodeManagement.Abstractions.Processors.GenerationProcessor<ExtraPropertyDictionary>? BuildProcessor(BarcodeGenerationDetailModel generationDetailModel, Guid? workStationId = null)
+    public virtual GenerationProcessor<ExtraPropertyDictionary>? BuildProcessor(BarcodeGenerationDetailModel generationDetailModel, Guid? workStationId = null)
     {
         return null;
     }
