@@ -1,7 +1,6 @@
 using TALDAREN.Plugin.BarcodeManagement.Abstractions.Models;
 using TALDAREN.Plugin.BarcodeManagement.Abstractions.Processors;
 using System;
-using System.Linq;
 using System.Threading.Tasks;
 using Volo.Abp.Data;
 
@@ -25,7 +24,7 @@ public class MyGenerationProcessor : GenerationProcessor<ExtraPropertyDictionary
     protected override Task<(bool Status, string Msg, string Barcode)> ProcessAsync(ExtraPropertyDictionary? segment)
     {
         //默认实现
-        var data = string.Join(",", _processingDatas.Values.Select(x=>x));
+        var data = string.Join(",", _processingDatas.Values);
         Console.WriteLine("Processing data: " + data);
 
         // Adds no text of its own to the joined barcode and always succeeds.
